@@ -56,7 +56,7 @@ public class Ads : MonoBehaviour {
             );
     }
     
-    public void HandleRewardBasedVideoClosed(
+    public static void HandleRewardBasedVideoClosed(
         object sender, EventArgs args)
     {
         GameInterface.gameInterface.AddCoins(5000);

@@ -58,8 +58,8 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 
     public void UpdateCoinsTicketsStars()
     {
-        ViewComponent.txtPlayerCoins.text = PlayerManager.Instance.player.Coins.ToString();
-        ViewComponent.txtPlayerTickets.text = PlayerManager.Instance.player.Tickets.ToString();
+        ViewComponent.txtPlayerCoins.text = PlayerManager.Instance.GoldNum.ToString();
+        ViewComponent.txtPlayerTickets.text = PlayerManager.Instance.Ticket.ToString();
         ViewComponent.txtPlayerStars.text = PlayerManager.Instance.Star.ToString();
     }
 
@@ -173,6 +173,8 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
             bestSecond = MapManager.Instance.currentMap.BestSecond,
             bestMin = MapManager.Instance.currentMap.BestMinute,
             star = MapManager.Instance.currentMap.StarNum,
+            locked = MapManager.Instance.currentMap.Locked,
+            lockedStarNum = MapManager.Instance.currentMap.StarLocked,
             isPlay = (MapManager.Instance.currentMap.limitCar == CarLevel.AnyCar || MapManager.Instance.currentMap.limitCar == CarManager.Instance.currentCar.carLevel) && (!MapManager.Instance.currentMap.Locked),
         };
  

@@ -1,0 +1,4 @@
+// ShareViewPresenter has "using StoreId;"; nothing in the namespace is used.
+namespace StoreId
+{
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class UnityAds : MonoBehaviour
+{
+    public static UnityAds unityads;
+
+    void Awake()
+    {
+        unityads = this;
+    }
+
+    void Start()
+    {
+        Advertisement.Initialize(AdsIds.unityId);
+    }
+
+    public void ShowAds()
+    {
+        if (Advertisement.IsReady())
+        {
+            Advertisement.Show();
+        }
+    }
+}
