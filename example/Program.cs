@@ -85,8 +85,12 @@ public static class Program
         {
             string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
-            int frames = words[0] == "wait" ? int.Parse(words[1]) : 1;
-            if (words[0] != "wait") Try(() => Call(words));
+            int frames = 1;
+            Try(() =>
+            {
+                if (words[0] == "wait") frames = int.Parse(words[1]);
+                else Call(words);
+            });
             Try(() =>
             {
                 for (int i = 0; i < frames; i++) PlayerLoop.RunFrame(1f);
