@@ -19,6 +19,7 @@ public class Ads : MonoBehaviour {
     public static int showAdsCount = 0;
     public static int rV = -1;
     private static int show3Ads = -1;
+    private static bool rewarded = false;
     void Start () {
         ads = this;
         loadAdMobInterstitial();
@@ -49,6 +50,8 @@ public class Ads : MonoBehaviour {
 
         rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
         // Load the rewarded video ad with the request.
@@ -56,9 +59,15 @@ public class Ads : MonoBehaviour {
             );
     }
     
+    public static void HandleRewardBasedVideoRewarded(object sender, EventArgs args)
+    {
+        rewarded = true;
+    }
     public static void HandleRewardBasedVideoClosed(
         object sender, EventArgs args)
     {
+        if (!rewarded) return;
+        rewarded = false;
         GameInterface.gameInterface.AddCoins(5000);
     }
     //显示视频广告
@@ -79,6 +88,7 @@ public class Ads : MonoBehaviour {
     //后面全屏广告*********************************************************************************
     public void loadAdMobInterstitial()
     {
+            if (interstitial != null) interstitial.Destroy();
             interstitial = new InterstitialAd(INTERSID);
             AdRequest request = new AdRequest.Builder().Build();
             interstitial.LoadAd(request);
@@ -86,6 +96,7 @@ public class Ads : MonoBehaviour {
     }
     public void loadAdMobInterstitial2()
     {
+        if (interstitial2 != null) interstitial2.Destroy();
         interstitial2 = new InterstitialAd(INTERSID);
         AdRequest request2 = new AdRequest.Builder().Build();
         interstitial2.LoadAd(request2);
@@ -132,6 +143,7 @@ public class Ads : MonoBehaviour {
 #endif
                     }
                     ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
+                    if (interstitial0 != null) interstitial0.Destroy();
                     interstitial0 = new InterstitialAd(INTERSID);
                     AdRequest request2 = new AdRequest.Builder().Build();
                     interstitial0.LoadAd(request2);
@@ -220,6 +232,7 @@ public class Ads : MonoBehaviour {
                 }
                 else
                 {
+                    if (interstitial0 != null) interstitial0.Destroy();
                     interstitial0 = new InterstitialAd(INTERSID);
                     AdRequest request2 = new AdRequest.Builder().Build();
                     interstitial0.LoadAd(request2);

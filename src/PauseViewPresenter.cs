@@ -20,7 +20,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 // holds timeScale at 0.
                 Time.timeScale = 1;
                 // Turns back on every AudioSource that ShowPanel turned off.
-                audios = FindObjectsOfType<AudioSource>();
+                audios = audios ?? FindObjectsOfType<AudioSource>();
                 for (int i = 0; i < audios.Length; i++)
                 {
                     audios[i].enabled = true;
@@ -192,9 +192,8 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         SetController();
         SetBlurAndSound();
        
-         // Every AudioSource in the scene is turned off, including ones that were already off.
-         // HidePanel turns them all back on.
-         audios   = FindObjectsOfType<AudioSource>();
+         // Every AudioSource in the scene that is on is turned off; HidePanel turns those back on.
+         audios   = System.Array.FindAll(FindObjectsOfType<AudioSource>(), a => a.enabled);
         for (int i = 0; i < audios.Length; i++)
         {
             audios[i].enabled = false;
@@ -211,7 +210,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         SoundManager.Instance.BGMVolume = SetManager.Instance.MusicVolume;
 
         GameMgr.Instance.playerCarControll.engineSoundOn.enabled = true;
-        audios = FindObjectsOfType<AudioSource>();
+        audios = audios ?? FindObjectsOfType<AudioSource>();
         for (int i = 0; i < audios.Length; i++)
         {
             audios[i].enabled = true;

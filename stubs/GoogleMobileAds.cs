@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no ad network is reached. A load
-// completes on the next frame, a shown ad is printed and used up, and a rewarded video is closed on
-// the frame after it is shown.
+// completes on the next frame, a shown ad is printed and used up, a destroyed ad loads no more, and a
+// rewarded video is watched to the end, rewarded and closed on the frame after it is shown.
 using System;
 using UnityEngine;
 
@@ -44,7 +44,7 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd
     {
-        bool loaded;
+        bool loaded, destroyed;
 
         public event EventHandler<EventArgs> OnAdLoaded;
 
@@ -56,6 +56,7 @@ namespace GoogleMobileAds.Api
         {
             PlayerLoop.nextFrame.Add(() =>
             {
+                if (destroyed) return;
                 loaded = true;
                 if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
             });
@@ -72,6 +73,12 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Console.WriteLine("AdMob interstitial shown");
         }
+
+        public void Destroy()
+        {
+            destroyed = true;
+            loaded = false;
+        }
     }
 
     public class RewardBasedVideoAd
@@ -81,6 +88,7 @@ namespace GoogleMobileAds.Api
         public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
 
         public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdRewarded;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
@@ -99,6 +107,7 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("AdMob rewarded video shown");
             PlayerLoop.nextFrame.Add(() =>
             {
+                if (OnAdRewarded != null) OnAdRewarded(this, EventArgs.Empty);
                 if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
             });
         }

@@ -42,7 +42,7 @@ public class AdsTests
     }
 
     [Fact]
-    public void RewardVideoAddsCoinsWhenClosedOrLoadsOneWhenNoneIsReady()
+    public void RewardVideoAddsCoinsOnlyWhenWatchedOrLoadsOneWhenNoneIsReady()
     {
         Game.Load("Garage");
         Game.Load("Garage");
@@ -50,6 +50,8 @@ public class AdsTests
 
         Assert.True(Ads.ads.ShowRewardVideo());
         Game.Frames(1);
+        Assert.Equal(5000, PlayerManager.Instance.GoldNum);
+        Ads.HandleRewardBasedVideoClosed(null, System.EventArgs.Empty);
         Assert.Equal(5000, PlayerManager.Instance.GoldNum);
 
         Assert.False(Ads.ads.ShowRewardVideo());
