@@ -23,7 +23,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
                 // This panel is hidden before the pause panel is shown, and ShowPanel below sets
                 // PLAY and timeScale 1 when the game view comes back.
                 HidePanel();
-                ViewPresenterMono<PauseViewPresenter, PauseView>.Instance.ShowPanel();
+                PauseViewPresenter.Instance.ShowPanel();
                 SoundManager.Instance.PlayAudio("click");
                 break;
             case ViewEvent.Full:

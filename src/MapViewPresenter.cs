@@ -6,7 +6,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 {
     public override void ShowPanel()
     {
-        ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.HidePanel();
+        CarsViewPresenter.Instance.HidePanel();
         base.ShowPanel();
         UpdateCoinsTicketsStars();
     }
@@ -40,7 +40,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 if ((bool)o)
                 {
                     this.HidePanel();
-                    ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
+                    CarsViewPresenter.Instance.ShowPanel();
                 }
                 else
                 {
@@ -50,7 +50,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 break;
 
             case ViewEvent.OpenShop:
-                ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.ShowPanel();
+                ShopViewPresenter.Instance.ShowPanel();
                 break;
         }
 
