@@ -246,8 +246,7 @@ public class Ads : MonoBehaviour {
     }
     public bool showChartboostOnly()
     {
-        bool b = false;
-        return b;
+        return false;
     }
     public void displayAdmob()
     {

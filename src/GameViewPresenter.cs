@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
 {
-    public GameViewPresenter()
-    {
-    }
-
     protected override void Execute(ViewEvent ve, object o)
     {
         switch (ve)
@@ -30,10 +26,9 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
                 UseFull((bool)o);
                 break;
             case ViewEvent.CameraChange:
-                bool onoff = (bool)o;
                 // Only the true edge switches the camera, yet the click sound plays for both
                 // values.
-                if (onoff)
+                if ((bool)o)
                 {
                     GameMgr.Instance.SetCamera();
                 }

@@ -31,7 +31,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 this.ViewComponent.Load.SetActive(true);
                 SoundManager.Instance.PlayAudio("TapOK");
                 GameManager.LoadGame();
-                base.Invoke("Load", 1f);
+                Invoke("Load", 1f);
                 break;
 
             case ViewEvent.Back:

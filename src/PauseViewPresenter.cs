@@ -43,14 +43,12 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 break;
             case ViewEvent.CameraChange:
                 // o must be a boxed int. Only 0, 1 and 2 change the camera.
-                int cameraEvent = (int)o;
-                SetManager.Instance.CameraType = cameraEvent;
+                SetManager.Instance.CameraType = (int)o;
                 SetCamera();
                 break;
             case ViewEvent.ControlChange:
                 // o must be a boxed int. Only 0, 1 and 2 switch the controller.
-                int ty = (int)o;
-                SetManager.Instance.ControlType = ty;
+                SetManager.Instance.ControlType = (int)o;
                 SetController();
                 break;
             case ViewEvent.Set:
@@ -58,12 +56,10 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 break;
             case ViewEvent.SoundVolueChange:
                 // o must be a boxed float, or the cast throws.
-                float v1 = (float)o;
-                SetManager.Instance.SoundVolume = v1;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
             case ViewEvent.MusicVolueChange:
-                float v2 = (float)o;
-                SetManager.Instance.MusicVolume = v2;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.Game1:
                 GameManager.OpenDownload("com.bike.highway.moto.ride");
