@@ -21,7 +21,7 @@ public class PauseView : ViewMono
         soundOn.SetActive(on);
     }
 
-    public void UpdateBulr(bool on)
+    public void UpdateBlur(bool on)
     {
         blurOn.SetActive(on);
     }

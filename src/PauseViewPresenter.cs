@@ -39,7 +39,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 break;
             case ViewEvent.Blur:
                 SetManager.Instance.Blur = !SetManager.Instance.Blur;
-                ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+                ViewComponent.UpdateBlur(SetManager.Instance.Blur);
                 break;
             case ViewEvent.CameraChange:
                 // o must be a boxed int. Only 0, 1 and 2 change the camera.
@@ -54,11 +54,11 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.Set:
                 ViewComponent.ShowSet(SetManager.Instance.MusicVolume,SetManager.Instance.SoundVolume);
                 break;
-            case ViewEvent.SoundVolueChange:
+            case ViewEvent.SoundVolumeChange:
                 // o must be a boxed float, or the cast throws.
                 SetManager.Instance.SoundVolume = (float)o;
                 break;
-            case ViewEvent.MusicVolueChange:
+            case ViewEvent.MusicVolumeChange:
                 SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.Game1:
@@ -156,7 +156,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     void SetBlurAndSound() {
 
         ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
-        ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+        ViewComponent.UpdateBlur(SetManager.Instance.Blur);
     }
 
     void SetController(int ty)

@@ -28,6 +28,6 @@ public enum ViewEvent
     Blur,
     ControlChange,
     Set,
-    SoundVolueChange,
-    MusicVolueChange
+    SoundVolumeChange,
+    MusicVolumeChange
 }

@@ -86,8 +86,8 @@ public class RaceTests
         pause.SendEvent(ViewEvent.ControlChange, -1);
         Assert.True(InputSystem.inputSystem.buttonControl.activeSelf);
 
-        pause.SendEvent(ViewEvent.SoundVolueChange, 0.25f);
-        Assert.Throws<System.InvalidCastException>(() => pause.SendEvent(ViewEvent.MusicVolueChange, 1));
+        pause.SendEvent(ViewEvent.SoundVolumeChange, 0.25f);
+        Assert.Throws<System.InvalidCastException>(() => pause.SendEvent(ViewEvent.MusicVolumeChange, 1));
         pause.SendEvent(ViewEvent.Set, null);
         Assert.Equal("1 0.25", pause.txtMusicVolume.text + " " + pause.txtSoundVolume.text);
     }
