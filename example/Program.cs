@@ -43,7 +43,7 @@ public static class Program
     public static void BuildRace()
     {
         BuildManagers();
-        // GameMgr's playerCarControll is filled with the car stand-in, as the scene's reference.
+        // GameMgr's playerCarController is filled with the car stand-in, as the scene's reference.
         GameObject game = new GameObject("GameMgr");
         game.AddComponent<GameMgr>();
         game.AddComponent<InputSystem>();

@@ -8,7 +8,7 @@ public class GameMgr : MonoBehaviour
     public static GameMgr Instance;
 
     public GameState GameState;
-    public RCC_CarControllerV3 playerCarControll;
+    public RCC_CarControllerV3 playerCarController;
 
     void Awake()
     {
@@ -26,7 +26,7 @@ public class GameMgr : MonoBehaviour
 
     public void UseFull()
     {
-        playerCarControll.Boost();
+        playerCarController.Boost();
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ public class InputSystem : MonoBehaviour
 
     void Update()
     {
-        RCC_CarControllerV3 car = GameMgr.Instance.playerCarControll;
+        RCC_CarControllerV3 car = GameMgr.Instance.playerCarController;
         car.steerInput = left ? -1f : right ? 1f : 0f;
         car.brakeInput = brake ? 1f : 0f;
     }

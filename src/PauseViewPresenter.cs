@@ -27,7 +27,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 }
 
                 audios = null;
-                GameMgr.Instance.playerCarControll.engineSoundOn.enabled = false;
+                GameMgr.Instance.playerCarController.engineSoundOn.enabled = false;
                 LoadScene(show);
                 break;
             case ViewEvent.Resume:
@@ -205,7 +205,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         base.HidePanel();
         SoundManager.Instance.BGMVolume = SetManager.Instance.MusicVolume;
 
-        GameMgr.Instance.playerCarControll.engineSoundOn.enabled = true;
+        GameMgr.Instance.playerCarController.engineSoundOn.enabled = true;
         audios = audios ?? FindObjectsOfType<AudioSource>();
         for (int i = 0; i < audios.Length; i++)
         {

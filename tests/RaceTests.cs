@@ -10,7 +10,7 @@ public class RaceTests
     {
         StringWriter output = Game.Load("1");
         GameView view = Game.Find<GameView>();
-        RCC_CarControllerV3 car = GameMgr.Instance.playerCarControll;
+        RCC_CarControllerV3 car = GameMgr.Instance.playerCarController;
 
         view.SendEvent(ViewEvent.Left, true);
         view.SendEvent(ViewEvent.Brake, true);
